@@ -1,0 +1,10 @@
+namespace SeamlessUpdater.Common.Functions;
+
+public static class Fetcher
+{
+    public enum ItemType
+    {
+        Directory,
+        File,
+    }
+}

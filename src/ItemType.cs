@@ -1,0 +1,7 @@
+namespace SeamlessUpdater.Core;
+
+public enum ItemType
+{
+    Directory,
+    File,
+}
